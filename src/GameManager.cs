@@ -85,6 +85,7 @@ public class GameManager : MonoBehaviour
             {
                 newBest.Play(true);
                 Prefs.SetHighScore(DistanceControl.totalDistance);
+                Leaderboard.instance.ReportScore(DistanceControl.totalDistance);
             }
         }
     }
