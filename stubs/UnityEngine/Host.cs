@@ -32,7 +32,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Makes a prefab: never woken, only its copies are.</summary>
-		public static GameObject Prefab(string path, Func<GameObject> make)
+		public static void Prefab(string path, Func<GameObject> make)
 		{
 			bool wasBuilding = building;
 			building = true;
@@ -41,7 +41,6 @@ namespace UnityEngine
 			prefab.prefab = true;
 			Each(prefab, o => objects.Remove(o));
 			prefabs[path] = prefab;
-			return prefab;
 		}
 
 		/// <summary>A new run of the program: no objects, prefs read again from their file, signed out.</summary>
