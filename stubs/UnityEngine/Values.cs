@@ -112,7 +112,13 @@ namespace UnityEngine
 		public static string GetString(string key) { string v; return Values().TryGetValue(key, out v) ? v : ""; }
 		public static int GetInt(string key) { string v = GetString(key); return v == "" ? 0 : int.Parse(v); }
 		public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
-		public static void SetString(string key, string value) { Values()[key] = value; Save(); }
+		/// <summary>Writes the file only when the value changes, as the game sets the same best every frame after a run.</summary>
+		public static void SetString(string key, string value)
+		{
+			if (GetString(key) == value) return;
+			values[key] = value;
+			Save();
+		}
 		public static void DeleteAll() { Values().Clear(); Save(); }
 		static void Save() { File.WriteAllLines(file, values.Select(p => p.Key + "\t" + p.Value)); }
 	}
