@@ -83,7 +83,7 @@ public static class Scenes
 		distance.text = "0m";
 		UILabel best = Label("best", GameObject.Find("bestGUI"));
 		UILabel coins = Label("coins", GameObject.Find("coinsGUI"));
-		coins.gameObject.AddComponent<CoinsManager>().tae = coins;
+		coins.gameObject.AddComponent<CoinsManager>().coinsLabel = coins;
 		UISlider gasBar = Obj("gasBar", GameObject.Find("gasBarGUI")).AddComponent<UISlider>();
 		gasBar.value = 1;
 

@@ -4,10 +4,10 @@ public class CoinsManager : MonoBehaviour {
 	
 	public static int coins = 0;
 	public static UILabel coinsGUI;
-	public UILabel tae;
+	public UILabel coinsLabel;
 	void Start ()
 	{
-		coinsGUI = tae;
+		coinsGUI = coinsLabel;
 		coins = Prefs.GetCoins();
 		UpdateGUI();
 	}
