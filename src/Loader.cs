@@ -20,7 +20,7 @@ public class Loader : MonoBehaviour
     private void Awake()
     {
         name = "Loader";
-        DontDestroyOnLoad(transform.gameObject);
+        DontDestroyOnLoad(gameObject);
     }
 
     void Start()
@@ -111,8 +111,7 @@ public class Loader : MonoBehaviour
 
     public IEnumerator Destroy()
     {
-        float time = 1.4f;
-            yield return new WaitForSeconds(time);
-            Destroy(gameObject);
+        yield return new WaitForSeconds(1.4f);
+        Destroy(gameObject);
     }
 }
