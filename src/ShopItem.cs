@@ -28,10 +28,10 @@ public class ShopItem : MonoBehaviour {
 	}
 	
 	private void CheckPurchased() {
-		string		newPurchased	= Prefs.GetPurchasedVehicles();
+		string		purchased		= Prefs.GetPurchasedVehicles();
 		// The purchased list is a dash-separated string of vehicle type numbers, so "1-3" marks
 		// SportsCar and MonsterTruck as bought.
-		string[] 	s 				= newPurchased.Split("-"[0]);
+		string[] 	s 				= purchased.Split("-"[0]);
 		
 		for(int i = 0; i < s.Length; ++i) {
 			if(int.Parse(s[i]) == (int)vehicleType) {
