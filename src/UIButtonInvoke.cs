@@ -9,7 +9,7 @@ public class UIButtonInvoke : MonoBehaviour {
     public MonoBehaviour target;
 
     /// <summary>
-    /// Name of the function to be ivoked when the event triggers.
+    /// Name of the function to be invoked when the event triggers.
     /// </summary>
 
     public string functionName;
