@@ -23,9 +23,9 @@ public class Prefs : MonoBehaviour
     {
 		SetCoins(0);
         SetHighScore(0);
-        // Starts with vehicle index 1 equipped and listed as the only purchased entry. Coins and
+        // Starts with the SportsCar (1) equipped and listed as the only purchased entry. Coins and
         // best are 0.
-        SetVehicleEquipped(1);
+        SetVehicleEquipped((int)VehicleType.SportsCar);
         SetPurchasedVehicles("1");
     }
     
